@@ -1,10 +1,13 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class JobTests
 {
 	public JobTests()
 	{
+		Application.LoadLevel(null);
+		Engine.Frame(0);
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
 	}
@@ -12,18 +15,15 @@ public class JobTests
 	[Fact]
 	public void Privacy_DeclineShowsTheNoticeFor4Seconds_AcceptLoadsMain()
 	{
-		var privacy = new GameObject("privacy").AddComponent<PrivacyPolicy>();
-		privacy.black = new GameObject("black");
-		privacy.declinePanel = new GameObject("declinePanel");
-		privacy.declinePanel.SetActive(false);
+		Privacy();
 		Engine.Frame(0.1f);
-		privacy.Decline();
-		Assert.True(privacy.declinePanel.activeSelf);
+		Get<PrivacyPolicy>("privacy").Decline();
+		Assert.True(On("declinePanel"));
 		Engine.Frame(3.8f);
-		Assert.True(privacy.declinePanel.activeSelf);
+		Assert.True(On("declinePanel"));
 		Engine.Frame(0.3f);
-		Assert.False(privacy.declinePanel.activeSelf);
-		privacy.Accept();
+		Assert.False(On("declinePanel"));
+		Get<PrivacyPolicy>("privacy").Accept();
 		Assert.Equal(1, PlayerPrefs.GetInt("accept"));
 		Assert.Equal("Main", Application.loadedLevelName);
 	}
