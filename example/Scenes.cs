@@ -19,6 +19,11 @@ public static class Scenes
 	public static GameObject Find(string name) => GameObject.Find(name);
 	public static T Get<T>(string name) where T : Component => Find(name).GetComponent<T>();
 	public static bool On(string name) => Find(name).activeSelf;
+	public static string At(string name)
+	{
+		var p = Find(name).transform.position;
+		return $"({p.x:0.00}, {p.y:0.00}, {p.z:0.00})";
+	}
 	public static string Shown(params string[] names) => string.Join(", ", names.Where(On));
 
 	// A collider entering a trigger, and a body touching another, as the physics would report them.
@@ -100,7 +105,7 @@ public static class Scenes
 		var walkIn = Make("walkIn").AddComponent<newchara>();
 		walkIn.character = Make("walkInCharacter", at: new Vector3(10, 0, 0));
 		walkIn.Walkchar = walkIn.character.AddComponent<Animator>();
-		walkIn.cube = Make("walkInCube", at: new Vector3(10, 0, 5));
+		walkIn.cube = Make("walkInCube", at: new Vector3(13, 0, 4));
 
 		var drop = Make("drop");
 		var spawn = drop.AddComponent<prisondrop>();

@@ -9,8 +9,8 @@ namespace admob
 
 	public class Admob
 	{
-		static readonly Admob instance = new Admob();
-		public readonly HashSet<string> banners = new HashSet<string>();
+		static readonly Admob instance = new();
+		public readonly HashSet<string> banners = new();
 		public static Admob Instance() => instance;
 		public void showBannerRelative(AdSize size, AdPosition position, int marginY, string instanceName) => banners.Add(instanceName);
 		public void removeBanner(string instanceName) => banners.Remove(instanceName);

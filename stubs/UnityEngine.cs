@@ -41,7 +41,7 @@ namespace UnityEngine
 		public Transform transform;
 		public bool activeSelf { get; private set; } = true;
 		internal double? due;
-		internal readonly List<Component> components = new List<Component>();
+		internal readonly List<Component> components = new();
 
 		public GameObject(string name)
 		{
@@ -102,7 +102,7 @@ namespace UnityEngine
 	{
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
-		readonly List<Transform> children = new List<Transform>();
+		readonly List<Transform> children = new();
 		Transform parentTransform;
 
 		public Transform parent
@@ -127,7 +127,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> values = new Dictionary<string, bool>();
+		readonly Dictionary<string, bool> values = new();
 		public void SetBool(string name, bool value) => values[name] = value;
 		public bool GetBool(string name) => values.GetValueOrDefault(name);
 	}
@@ -150,7 +150,7 @@ namespace UnityEngine
 
 	public class MeshRenderer : Component
 	{
-		public Material material = new Material();
+		public Material material = new();
 	}
 
 	public class Collision
@@ -233,7 +233,7 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+		static readonly Dictionary<string, int> values = new();
 		public static int GetInt(string key) => values.GetValueOrDefault(key);
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void DeleteAll() => values.Clear();
@@ -254,8 +254,8 @@ namespace UnityEngine
 	// The host loop: Engine.Frame is one frame of it.
 	public static class Engine
 	{
-		internal static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly List<(MonoBehaviour owner, IEnumerator routine, double due, int frame)> routines = new List<(MonoBehaviour, IEnumerator, double, int)>();
+		internal static readonly List<GameObject> objects = new();
+		static readonly List<(MonoBehaviour owner, IEnumerator routine, double due, int frame)> routines = new();
 		internal static double clock;
 		static int frameCount;
 
