@@ -6,6 +6,10 @@ using UnityEngine.UI;
 // physics' contacts delivered by hand. The game's logic stays in src/.
 public static class Scenes
 {
+	// The truck's light planes that Btn and brakelight look up by name.
+	public static readonly string[] Lights = { "PlaneLightON", "PlaneLightON (1)", "PlaneLightOFF", "PlaneLightOFF (1)" };
+	public static readonly string[] BrakeLights = { "BrakeONright", "BrakeONLeft", "PlaneLightOFFBrakeR", "PlaneLightOFFBrakeL" };
+
 	public static GameObject Make(string name, Transform parent = null, bool active = true, Vector3 at = default)
 	{
 		var go = new GameObject(name);
@@ -75,8 +79,7 @@ public static class Scenes
 		var truck = Make("truck");
 		truck.tag = "Player";
 		truck.AddComponent<Rigidbody>();
-		foreach (var light in new[] { "PlaneLightON", "PlaneLightON (1)", "PlaneLightOFF", "PlaneLightOFF (1)", "BrakeONright", "BrakeONLeft", "PlaneLightOFFBrakeR", "PlaneLightOFFBrakeL" })
-			Make(light, truck.transform);
+		foreach (var light in Lights.Concat(BrakeLights)) Make(light, truck.transform);
 		Make("Camera", truck.transform).AddComponent<Camera>();
 		Make("Cubetruck", truck.transform).tag = "Cubec";
 		Make("Marine_Troop_rifle (1)", truck.transform, false);

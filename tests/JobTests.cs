@@ -10,8 +10,6 @@ using static Scenes;
 public class JobTests
 {
 	static readonly string[] Gears = { "btnDrive", "btnReverse", "gas", "brake" };
-	static readonly string[] Lights = { "PlaneLightON", "PlaneLightON (1)", "PlaneLightOFF", "PlaneLightOFF (1)" };
-	static readonly string[] Brakes = { "BrakeONright", "BrakeONLeft", "PlaneLightOFFBrakeR", "PlaneLightOFFBrakeL" };
 
 	public JobTests()
 	{
@@ -157,11 +155,11 @@ public class JobTests
 	{
 		Secen1();
 		Engine.Frame(0.1f);
-		Assert.Equal("PlaneLightOFFBrakeR, PlaneLightOFFBrakeL", Shown(Brakes));
+		Assert.Equal("PlaneLightOFFBrakeR, PlaneLightOFFBrakeL", Shown(BrakeLights));
 		Get<brakelight>("brakeLights").On();
-		Assert.Equal("BrakeONright, BrakeONLeft", Shown(Brakes));
+		Assert.Equal("BrakeONright, BrakeONLeft", Shown(BrakeLights));
 		Get<brakelight>("brakeLights").OFF();
-		Assert.Equal("PlaneLightOFFBrakeR, PlaneLightOFFBrakeL", Shown(Brakes));
+		Assert.Equal("PlaneLightOFFBrakeR, PlaneLightOFFBrakeL", Shown(BrakeLights));
 	}
 
 	[Fact]
