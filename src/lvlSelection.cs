@@ -139,10 +139,14 @@ public class lvlSelection : MonoBehaviour {
 		}
 		
 		// Stepping past the last panel shows nothing for one frame, then wraps to panel 0.
-		// Example: with 10 panels, Index 10 resets to 0.
+		// Example: with 10 panels, Index 10 resets to 0. Stepping back from panel 0 wraps to the last.
 		if (Index == panels.Length) 
 		{
 			Index = 0;
+		}
+		if (Index < 0) 
+		{
+			Index = panels.Length - 1;
 		}
 	}
 	public void Next ()

@@ -17,8 +17,7 @@ public class newchara : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame from scene start, not only after the trigger; the trigger just switches
-		// the animation.
+		if (!move) return;
 		character.transform.LookAt (cube.transform);
 		
 		character.transform.position = Vector3.MoveTowards (character.transform.position, cube.transform.position, 1*Time.deltaTime);

@@ -129,6 +129,10 @@ public class JobTests
 		}
 		Engine.Frame(0.1f);
 		Assert.Equal("panel0", Shown("panel0", "panel9"));
+		selection.Previous();
+		Engine.Frame(0.1f);
+		Engine.Frame(0.1f);
+		Assert.Equal("panel9", Shown("panel0", "panel9"));
 		selection.Back();
 		Assert.Equal("Main", Application.loadedLevelName);
 		selection.Levels("secen3");
@@ -207,15 +211,17 @@ public class JobTests
 	}
 
 	[Fact]
-	public void WalkIn_WalksToTheCubeFacingIt_TruckEntrySwitchesToWalk()
+	public void WalkIn_StandsUntilTheTruckEnters_ThenWalksToTheCubeFacingIt()
 	{
 		Secen1();
 		Engine.Frame(1);
-		Near(new Vector3(10.6f, 0, 0.8f), Find("walkInCharacter").transform.position);
-		Near(new Vector3(0.6f, 0, 0.8f), Forward("walkInCharacter"));
+		Near(new Vector3(10, 0, 0), Find("walkInCharacter").transform.position);
 		Assert.False(Get<Animator>("walkInCharacter").GetBool("Walk"));
 		Enter("walkIn");
 		Assert.True(Get<Animator>("walkInCharacter").GetBool("Walk"));
+		Engine.Frame(1);
+		Near(new Vector3(10.6f, 0, 0.8f), Find("walkInCharacter").transform.position);
+		Near(new Vector3(0.6f, 0, 0.8f), Forward("walkInCharacter"));
 	}
 
 	[Fact]
