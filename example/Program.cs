@@ -57,7 +57,7 @@ Say($"   Levels(\"secen1\") -> level {Application.loadedLevelName}");
 
 Secen1();
 Engine.Frame(0.02f);
-var gears = new[] { "btnDrive", "btnReverse", "gas", "brake" }.Concat(Lights).ToArray();
+var gears = Gears.Concat(Lights).ToArray();
 Get<Btn>("gears").R();
 Say($"5. secen1: R -> shown {Shown(gears)}");
 Get<Btn>("gears").D();

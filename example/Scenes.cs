@@ -6,7 +6,8 @@ using UnityEngine.UI;
 // physics' contacts delivered by hand. The game's logic stays in src/.
 public static class Scenes
 {
-	// The truck's light planes that Btn and brakelight look up by name.
+	// The gear buttons that Secen1 wires into Btn, and the truck's light planes that Btn and brakelight look up by name.
+	public static readonly string[] Gears = { "btnDrive", "btnReverse", "gas", "brake" };
 	public static readonly string[] Lights = { "PlaneLightON", "PlaneLightON (1)", "PlaneLightOFF", "PlaneLightOFF (1)" };
 	public static readonly string[] BrakeLights = { "BrakeONright", "BrakeONLeft", "PlaneLightOFFBrakeR", "PlaneLightOFFBrakeL" };
 

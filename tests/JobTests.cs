@@ -9,8 +9,6 @@ using static Scenes;
 // The engine stand-in's state is static: one class, so the tests run one at a time, each from a clean start.
 public class JobTests
 {
-	static readonly string[] Gears = { "btnDrive", "btnReverse", "gas", "brake" };
-
 	public JobTests()
 	{
 		Application.LoadLevel(null);
