@@ -48,9 +48,8 @@ public class characterMove : MonoBehaviour {
 			}
 			foreach (Animator anim in abc)
             {
-				Animator	_Animator = anim.GetComponent<Animator>();
-				_Animator.SetBool ("idel", false);
-				_Animator.SetBool ("Walk", true);
+				anim.SetBool ("idel", false);
+				anim.SetBool ("Walk", true);
 			}
 		}
 	}
