@@ -7,7 +7,6 @@ public class characterMove : MonoBehaviour {
 	public Animator Walkchar;
 	public Animator[] abc;
 	public GameObject[] chara;
-	private int index;
 	
 	public Camera rcccam;
 	public Camera animcam;
