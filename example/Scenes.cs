@@ -104,7 +104,7 @@ public static class Scenes
 		var pickupEnd = walker.AddComponent<CharaDestroy>();
 		pickupEnd.rcccam = rcccam;
 		pickupEnd.PointRed = Make("PointRed");
-		pickupEnd.dddd = new[] { Make("ddd1"), Make("ddd2") };
+		pickupEnd.dddd = new[] { Make("pickupPoint1"), Make("pickupPoint2") };
 
 		var walkIn = Make("walkIn").AddComponent<newchara>();
 		walkIn.character = Make("walkInCharacter", at: new Vector3(10, 0, 0));

@@ -56,9 +56,9 @@ public class CharaDestroy : MonoBehaviour
 			Destroy(this.gameObject);
 			characterMove.time=true;
 
-            foreach (GameObject ddd in dddd)
+            foreach (GameObject point in dddd)
             {
-                Destroy(ddd);
+                Destroy(point);
                 Destroy(PointRed);
             }
 		}

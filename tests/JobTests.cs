@@ -187,7 +187,7 @@ public class JobTests
 		Assert.Equal("Marine_Troop_rifle (1), Prisoner_02 (1)", Shown("Marine_Troop_rifle (1)", "Prisoner_02 (1)"));
 		Assert.Null(Find("walker"));
 		Assert.Null(Find("PointRed"));
-		Assert.Null(Find("ddd2"));
+		Assert.Null(Find("pickupPoint2"));
 		Assert.False(characterMove.move);
 	}
 
