@@ -40,10 +40,10 @@ public class characterMove : MonoBehaviour {
 			character.transform.LookAt (cubetruck.transform);
 			// Moves one unit per second and stops on the target without overshooting.
 			character.transform.position = Vector3.MoveTowards (character.transform.position, cubetruck.transform.position, 1 * Time.deltaTime);
-			foreach (GameObject pri in chara) 
+			foreach (GameObject prisoner in chara) 
 			{
-				pri.transform.LookAt (cubetruck.transform);
-				pri.transform.position = Vector3.MoveTowards (pri.transform.position, cubetruck.transform.position, 1 * Time.deltaTime);
+				prisoner.transform.LookAt (cubetruck.transform);
+				prisoner.transform.position = Vector3.MoveTowards (prisoner.transform.position, cubetruck.transform.position, 1 * Time.deltaTime);
 			}
 			foreach (Animator anim in abc)
             {
