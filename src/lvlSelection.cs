@@ -151,17 +151,17 @@ public class lvlSelection : MonoBehaviour {
 	}
 	public void Next ()
 	{
-		foreach (var Go in panels) 
+		foreach (var panel in panels) 
 		{
-			Go.SetActive(false);
+			panel.SetActive(false);
 		}
 		Index++;
 	}
 	public void Previous ()
 	{
-		foreach (var Go in panels) 
+		foreach (var panel in panels) 
 		{
-			Go.SetActive(false);
+			panel.SetActive(false);
 		}
 		Index--;
 	}
