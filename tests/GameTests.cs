@@ -7,9 +7,9 @@ using Xunit;
 using static Scenes;
 
 // The engine stand-in's state is static: one class, so the tests run one at a time, each from a clean start.
-public class JobTests
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		Application.LoadLevel(null);
 		Engine.Frame(0);
